@@ -35,6 +35,9 @@ public abstract class BaseModuleComponent : ViewComponent
 
     protected string GetViewPath(Dictionary<string, string> parameters, string folder, string viewName)
     {
-        return $"~/Views/{parameters["Theme"]}/{folder}/{viewName}";
+        var theme = parameters["Theme"];
+        if (theme is "." or ".." || theme.IndexOfAny(['/', '\\']) >= 0)
+            throw new ArgumentException($"Theme '{theme}' is not a single folder name.", nameof(parameters));
+        return $"~/Views/{theme}/{folder}/{viewName}";
     }
 }
